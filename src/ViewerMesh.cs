@@ -146,8 +146,8 @@ namespace FifaControls08
         {
             for (int i = 0; i < m_NPoints; i++)
             {
-                m_UvMap[i, 0] = (float)m_X[i] / (float)m_Bitmap.Width;
-                m_UvMap[i, 1] = (float)m_Y[i] / (float)m_Bitmap.Height;
+                m_UvMap[i, 0] = (float)m_X[i] / m_Bitmap.Width;
+                m_UvMap[i, 1] = (float)m_Y[i] / m_Bitmap.Height;
             }
         }
 
@@ -342,11 +342,11 @@ namespace FifaControls08
             if (bitmap == null)
                 return;
 
-            this.Width = (int)bitmap.Width;
+            this.Width = bitmap.Width;
             // The extra 25 pixels are the height of the tool strip under the picture.
-            this.Height = (int)bitmap.Height + 25;
-            picture.Width = (int)bitmap.Width;
-            picture.Height = (int)bitmap.Height;
+            this.Height = bitmap.Height + 25;
+            picture.Width = bitmap.Width;
+            picture.Height = bitmap.Height;
             // The graphics object is created again after the resize so that drawing uses the
             // picture box at its new size.
             m_Graphics = picture.CreateGraphics();
