@@ -112,7 +112,7 @@ namespace FifaControls08
             // The first 20 of the 21 points end with a comma because more entries follow.
             for (i = 164; i < 184; i++)
             {
-                string str0 = sr.ReadLine();
+                sr.ReadLine();
                 string str1 = m_UvMap[j, 0].ToString() + "; " + m_UvMap[j, 1].ToString() + ";";
                 // ToString uses the current culture, so a decimal comma is turned into a dot. For
                 // example, "0,5; 0,25;" becomes "0.5; 0.25;".
@@ -122,10 +122,10 @@ namespace FifaControls08
                 j++;
             }
             // one alteration  s/,/;/
-            string str = sr.ReadLine();
+            sr.ReadLine();
             // Here j is 20, the last point, whose entry ends the list with a semicolon instead of
             // a comma.
-            str = m_UvMap[j, 0].ToString() + "; " + m_UvMap[j, 1].ToString() + ";";
+            string str = m_UvMap[j, 0].ToString() + "; " + m_UvMap[j, 1].ToString() + ";";
             str = str.Replace(',', '.');
             str = str + ";";
             sw.WriteLine(str);
@@ -182,15 +182,9 @@ namespace FifaControls08
             // constructor creates it.
             for (int i = 0; i < m_NTriangles; i++)
             {
-                int xt = m_X[m_A[i]];
-                int yt = m_Y[m_A[i]];
-                Point pa = new Point(xt, yt);
-                xt = m_X[m_B[i]];
-                yt = m_Y[m_B[i]];
-                Point pb = new Point(xt, yt);
-                xt = m_X[m_C[i]];
-                yt = m_Y[m_C[i]];
-                Point pc = new Point(xt, yt);
+                Point pa = new Point(m_X[m_A[i]], m_Y[m_A[i]]);
+                Point pb = new Point(m_X[m_B[i]], m_Y[m_B[i]]);
+                Point pc = new Point(m_X[m_C[i]], m_Y[m_C[i]]);
                 m_Graphics.DrawLine(m_Pen, pa, pb);
                 m_Graphics.DrawLine(m_Pen, pb, pc);
                 m_Graphics.DrawLine(m_Pen, pa, pc);
