@@ -101,40 +101,42 @@ namespace FifaControls08
                 return;
 
             ComputeUvMap();
-            StreamReader sr = File.OpenText(m_XFileName);
-            StreamWriter sw = File.CreateText(m_MergedFileName);
-            int i;
-
-            for (i = 0; i < 164; i++)
-                sw.WriteLine(sr.ReadLine());
-
-            int j = 0;
-            // The first 20 of the 21 points end with a comma because more entries follow.
-            for (i = 164; i < 184; i++)
+            using (StreamReader sr = File.OpenText(m_XFileName))
+            using (StreamWriter sw = File.CreateText(m_MergedFileName))
             {
+                int i;
+
+                for (i = 0; i < 164; i++)
+                    sw.WriteLine(sr.ReadLine());
+
+                int j = 0;
+                // The first 20 of the 21 points end with a comma because more entries follow.
+                for (i = 164; i < 184; i++)
+                {
+                    sr.ReadLine();
+                    string str1 = m_UvMap[j, 0].ToString() + "; " + m_UvMap[j, 1].ToString() + ";";
+                    // ToString uses the current culture, so a decimal comma is turned into a dot. For
+                    // example, "0,5; 0,25;" becomes "0.5; 0.25;".
+                    str1 = str1.Replace(',', '.');
+                    str1 = str1 + ",";
+                    sw.WriteLine(str1);
+                    j++;
+                }
+                // one alteration  s/,/;/
                 sr.ReadLine();
-                string str1 = m_UvMap[j, 0].ToString() + "; " + m_UvMap[j, 1].ToString() + ";";
-                // ToString uses the current culture, so a decimal comma is turned into a dot. For
-                // example, "0,5; 0,25;" becomes "0.5; 0.25;".
-                str1 = str1.Replace(',', '.');
-                str1 = str1 + ",";
-                sw.WriteLine(str1);
-                j++;
+                // Here j is 20, the last point, whose entry ends the list with a semicolon instead of
+                // a comma.
+                string str = m_UvMap[j, 0].ToString() + "; " + m_UvMap[j, 1].ToString() + ";";
+                str = str.Replace(',', '.');
+                str = str + ";";
+                sw.WriteLine(str);
+
+                for (i = 184; i < 232; i++)
+                    sw.WriteLine(sr.ReadLine());
+
+                sw.Close();
+                sr.Close();
             }
-            // one alteration  s/,/;/
-            sr.ReadLine();
-            // Here j is 20, the last point, whose entry ends the list with a semicolon instead of
-            // a comma.
-            string str = m_UvMap[j, 0].ToString() + "; " + m_UvMap[j, 1].ToString() + ";";
-            str = str.Replace(',', '.');
-            str = str + ";";
-            sw.WriteLine(str);
-
-            for (i = 184; i < 232; i++)
-                sw.WriteLine(sr.ReadLine());
-
-            sw.Close();
-            sr.Close();
         }
 
 
@@ -194,7 +196,7 @@ namespace FifaControls08
         /// <summary>
         /// Point 0 is tested first and is the handle for the whole mesh. A hit means within 2
         /// pixels on both axes, a 5 by 5 box. As a side effect it picks the point that MoveXY will
-        /// drag. On a miss, m_CurrentAction keeps its last value.
+        /// drag. On a miss, no point is picked.
         /// </summary>
         public Cursor GetCursor(int mouseX, int mouseY)
         {
@@ -215,6 +217,7 @@ namespace FifaControls08
                     return Cursors.Hand;
                 }
             }
+            m_CurrentAction = -1;
             return Cursors.Default;
         }
 
@@ -243,8 +246,8 @@ namespace FifaControls08
                 return;
             }
 
-            // A single point follows the cursor with no clamping. The starting value of -1 moves
-            // nothing.
+            // A single point follows the cursor with no clamping. The value -1, set at the start and
+            // on a miss, moves nothing.
             if (m_CurrentAction > 0)
             {
                 m_X[m_CurrentAction] = mouseX;
@@ -336,6 +339,8 @@ namespace FifaControls08
             if (bitmap == null)
                 return;
 
+            Size size = this.Size;
+            Size pictureSize = picture.Size;
             this.Width = bitmap.Width;
             // The extra 25 pixels are the height of the tool strip under the picture.
             this.Height = bitmap.Height + 25;
@@ -343,15 +348,22 @@ namespace FifaControls08
             picture.Height = bitmap.Height;
             // The graphics object is created again after the resize so that drawing uses the
             // picture box at its new size.
+            m_Graphics.Dispose();
             m_Graphics = picture.CreateGraphics();
             Image image = Picture;
             Picture = bitmap;
             if (ImageImport != null)
             {
                 // If the handler rejects the image, the previous picture and m_Bitmap are
-                // restored.
+                // restored, and the control and picture box take back their sizes.
                 if (!ImageImport(this, bitmap))
+                {
                     Picture = image;
+                    this.Size = size;
+                    picture.Size = pictureSize;
+                    m_Graphics.Dispose();
+                    m_Graphics = picture.CreateGraphics();
+                }
             }
         }
 
@@ -570,6 +582,8 @@ namespace FifaControls08
         {
             if (disposing && (components != null))
                 components.Dispose();
+            if (disposing)
+                m_Graphics.Dispose();
             base.Dispose(disposing);
         }
 

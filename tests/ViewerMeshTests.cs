@@ -49,6 +49,9 @@ namespace FifaControls08.Tests
             viewer.MoveXY(400, 5);
             Assert.Equal(400, viewer.X[1]);
             Assert.Equal(158, viewer.X[0]);
+            Assert.Equal(Cursors.Default, viewer.GetCursor(1, 1));
+            viewer.MoveXY(300, 5);
+            Assert.Equal(400, viewer.X[1]);
 
             Assert.Equal(Cursors.SizeAll, viewer.GetCursor(158, 128));
             viewer.MoveXY(258, 108);
